@@ -35,14 +35,16 @@ namespace PatientMonitorPdfViewer.Tests
         [Fact]
         public void NoArgumentShowsUsageAndEnds()
         {
-            Dismiss(Start("OK"));
+            Start("OK");
+            Dismiss();
             Assert.Equal("", program.StandardOutput.ReadToEnd());
         }
 
         [Fact]
         public void MissingFileShowsCannotFindFileAndEnds()
         {
-            Dismiss(Start("OK", "missing.pdf"));
+            Start("OK", "missing.pdf");
+            Dismiss();
             Assert.Equal(StartEvent, program.StandardOutput.ReadToEnd().Trim());
         }
 
@@ -78,7 +80,7 @@ namespace PatientMonitorPdfViewer.Tests
             throw new TimeoutException("No window named " + window);
         }
 
-        private void Dismiss(string messageBoxButton)
+        private void Dismiss()
         {
             Run("xdotool", "key Return");
             Assert.True(program.WaitForExit(10000));
