@@ -23,7 +23,7 @@ namespace PatientMonitorPdfViewer
         /// <summary>
         /// Exceptions from the panel are caught here, so the form still opens, just empty.
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             try
             {
