@@ -27,9 +27,8 @@ namespace PatientMonitorPdfViewer
         {
             try
             {
-                var source = FileLocation;
                 pdfPanel1.ShowPanel();
-                pdfPanel1.Navigate(source);
+                pdfPanel1.Navigate(FileLocation);
                 this.pdfPanel1.BringToFront();
                 // Navigate's bool result is ignored, so the title reads Loaded even when the panel
                 // reports failure.
