@@ -32,7 +32,7 @@ namespace PatientMonitorPdfViewer
                 // it is sent.
                 LleapEventHubHandlerService.Instance(Assembly.GetExecutingAssembly()).SendApplicationSessionStartEventAsync().ConfigureAwait(true);
 
-                var f = new MainForm(LleapEventHubHandlerService.Instance(null));
+                var mainForm = new MainForm(LleapEventHubHandlerService.Instance(null));
                 // Switch values go through int.Parse, so a non-numeric value such as /w=abc throws
                 // and ends the program.
                 foreach (string arg in Environment.GetCommandLineArgs())
@@ -42,19 +42,19 @@ namespace PatientMonitorPdfViewer
                     // last unmatched argument wins.
                     if (arg.StartsWith("/w="))
                     {
-                        f.Width = int.Parse(arg.Substring("/w=".Length));
+                        mainForm.Width = int.Parse(arg.Substring("/w=".Length));
                     }
                     else if (arg.StartsWith("/h="))
                     {
-                        f.Height = int.Parse(arg.Substring("/h=".Length));
+                        mainForm.Height = int.Parse(arg.Substring("/h=".Length));
                     }
                     else if (arg.StartsWith("/x="))
                     {
-                        f.Left = int.Parse(arg.Substring("/x=".Length));
+                        mainForm.Left = int.Parse(arg.Substring("/x=".Length));
                     }
                     else if (arg.StartsWith("/y="))
                     {
-                        f.Top = int.Parse(arg.Substring("/y=".Length));
+                        mainForm.Top = int.Parse(arg.Substring("/y=".Length));
                     }
                     else if (arg.StartsWith("/state="))
                     {
@@ -63,13 +63,13 @@ namespace PatientMonitorPdfViewer
                         switch (arg.Substring("/state=".Length))
                         {
                             case "minimized":
-                                f.WindowState = FormWindowState.Minimized;
+                                mainForm.WindowState = FormWindowState.Minimized;
                                 break;
                             case "maximized":
-                                f.WindowState = FormWindowState.Maximized;
+                                mainForm.WindowState = FormWindowState.Maximized;
                                 break;
                             case "normal":
-                                f.WindowState = FormWindowState.Normal;
+                                mainForm.WindowState = FormWindowState.Normal;
                                 break;
                         }
                     }
@@ -81,10 +81,10 @@ namespace PatientMonitorPdfViewer
                             return;
                         }
 
-                        f.FileLocation = arg;
+                        mainForm.FileLocation = arg;
                     }
                 }
-                Application.Run(f);
+                Application.Run(mainForm);
 
                 // Waits at most three seconds for the end event so shutdown cannot hang.
                 LleapEventHubHandlerService.Instance(null).SendApplicationSessionEndEventAsync(AppEndCause.ExitDirectly).Wait(3000);
